@@ -1,0 +1,27 @@
+using UnityEngine;
+
+/// <summary>
+/// A health pickup trigger that hands itself to any Usable collider that touches it.
+/// </summary>
+public class HealthPick : MonoBehaviour {
+
+
+	public HealthPick() {
+		
+	}
+	void Start () {
+		
+	}
+	
+	void Update () {
+		
+	}
+
+    void OnTriggerEnter(Collider other) {
+        Debug.Log(other.name);
+        if(other.tag == "Usable" ){
+            // The Usable object must carry a HealthPickup component.
+            other.gameObject.GetComponent<HealthPickup>().PickUpItem(transform.gameObject);
+        }
+    }
+}
