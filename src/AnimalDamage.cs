@@ -44,6 +44,7 @@ public class AnimalDamage : MonoBehaviour
         Debug.Log(PlayerPrefs.GetInt(_Constants.totalCoins));
         if (targetKilling)
         {
+            _Constants.regenerateEnemy = true;
             _Constants.killCounter++;
             // Equality check: the level completes once, on the kill that reaches totalEnemies, and
             // not on extra kills.
