@@ -30,6 +30,7 @@ namespace UnityEngine
             objects.Clear();
             timers.Clear();
             Physics.contacts.Clear();
+            requested = null;
             scene = name;
             Console.WriteLine("scene: " + name);
             if (scenes.TryGetValue(name, out var build)) build();
