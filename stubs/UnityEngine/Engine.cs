@@ -27,7 +27,6 @@ namespace UnityEngine
         public static void Load(string name)
         {
             foreach (var o in objects.ToArray()) if (o.transform.parent == null) o.Remove();
-            objects.Clear();
             timers.Clear();
             Physics.contacts.Clear();
             requested = null;
@@ -69,7 +68,7 @@ namespace UnityEngine
         static void Each(string message)
         {
             foreach (var o in objects.ToArray())
-                foreach (var b in o.components.OfType<Behaviour>().ToArray())
+                foreach (var b in o.GetComponents<Behaviour>())
                 {
                     // Start once, and the other messages only after it
                     if (!b.isActiveAndEnabled || b.started == (message == "Start")) continue;

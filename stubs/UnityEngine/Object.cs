@@ -60,7 +60,7 @@ namespace UnityEngine
         // to this object and to those below it that are active themselves
         void Broadcast(string message)
         {
-            foreach (var b in components.OfType<Behaviour>().ToArray()) if (b.enabled) Engine.Send(b, message);
+            foreach (var b in GetComponents<Behaviour>()) if (b.enabled) Engine.Send(b, message);
             foreach (var child in transform.children.ToArray()) if (child.gameObject.activeSelf) child.gameObject.Broadcast(message);
         }
 
