@@ -82,7 +82,7 @@ public class AnimalAiCollider : MonoBehaviour
                     Debug.Log("no hit mark");
                     // Turns a little each step while facing a NoHitMark collider, so the runner
                     // slowly steers away from it.
-                    transform.Rotate(new Vector3(transform.rotation.x, transform.rotation.y + 2f, transform.rotation.z));
+                    transform.Rotate(new Vector3(0f, 2f, 0f));
                 }
             }
             // Moves four units per second forward in local space, independent of the agent.
@@ -90,7 +90,7 @@ public class AnimalAiCollider : MonoBehaviour
 
 
         }
-		else if(!animalDie){
+		else if(!animalDie && !hitted){
 			anim.Play(idleAnim.name);//otherwise play idle animation
         }
 	
@@ -98,8 +98,9 @@ public class AnimalAiCollider : MonoBehaviour
 	//FIGHT LOGIC
 	void AnimalAttack()
 	{
-		// The first call sets attackRate to the current time, so the first bite comes at 3 seconds
-		// game time or later, and later bites push nextAttack by 3.
+		// The first call sets attackRate to the current time; the first bite comes at 3 seconds game
+		// time or later, and each bite sets the next one 3 seconds after it, also when the attack
+		// resumes after a pause.
 		if (!once)
 		{
 			once = true;
@@ -114,7 +115,7 @@ public class AnimalAiCollider : MonoBehaviour
         {
             
             anim.Play(attack2Anim.name);
-            nextAttack = nextAttack + attackRate;
+            nextAttack = Time.time + 3f;
             gameObject.transform.LookAt(player.transform.position);
             player.gameObject.GetComponent<FPSPlayer>().ApplyDamage(damagePower);
 

@@ -27,7 +27,7 @@ public class AnimalDamage : MonoBehaviour
         animalLife -= damageAmount;
         // Any damage, even a killing blow, makes the AI start chasing the player.
         gameObject.GetComponent<AnimalAiCollider>().hitted = true;
-        if (animalLife <= 0)
+        if (animalLife <= 0 && !GetComponent<AnimalAiCollider>().animalDie)
         {
             AnimalDie();
         }

@@ -83,6 +83,9 @@ public class PlayTests : HostTest
         Assert.Equal(280f, HitPoints);
         Run("move \"FPS Player\" 0 1 -30\nwait 0.1");
         Assert.False(wolf.follow || wolf.attack);
+        // back long after the last bite: one bite, not one each step to catch up
+        Run("wait 10\nmove \"FPS Player\" 0 1 14\nwait 0.5");
+        Assert.Equal(270f, HitPoints);
     }
 
     [Fact]
@@ -101,6 +104,7 @@ public class PlayTests : HostTest
     {
         Play(0, 1);
         Run("send Deer AnimalDamaged 40\nwait 0.5");
+        Assert.Equal("Deer run", Get<Animation>("Deer").playing);
         Assert.True(Position("Deer").x > -19.5f);
         Run("send Deer AnimalDamaged 60\nwait 0.1");
         var at = Position("Deer");
@@ -130,7 +134,8 @@ public class PlayTests : HostTest
             for (int kill = 1; kill <= 4; kill++)
             {
                 Assert.Equal(0, completions);
-                Run("send \"Fox(Clone)\" AnimalDamaged 100\nwait 3.1");
+                // shot again while it lies dead: no second reward or kill
+                Run("send \"Fox(Clone)\" AnimalDamaged 100\nsend \"Fox(Clone)\" AnimalDamaged 100\nwait 3.1");
                 Assert.Equal(kill, _Constants.killCounter);
             }
             Assert.Equal(1, completions);
@@ -243,8 +248,11 @@ public class PlayTests : HostTest
         Run("send HitDirection directedArrow Wolf");
         var arrow = Get<Image>("Arrow");
         Assert.True(arrow.enabled);
-        // the wolf straight ahead, a little below the eye
-        Assert.InRange(arrow.transform.localEulerAngles.z, 342f, 343f);
+        // the wolf straight ahead, a little below the eye: the arrow points down from the centre
+        Assert.InRange(arrow.transform.localEulerAngles.z, 224f, 226f);
+        // to the left: the arrow points left
+        Run("move Wolf -10 1 20\nsend HitDirection directedArrow Wolf");
+        Assert.InRange(arrow.transform.localEulerAngles.z, 139f, 140f);
         Run("wait 0.6");
         Assert.False(arrow.enabled);
     }
