@@ -25,41 +25,37 @@ public class MouseLook : MonoBehaviour
     /// </summary>
     private float rotationY;
 
-    public MouseLook()
-    {
-    }
-
     //camera movement control
     private void Update()
     {
-        if (this.axes == MouseLook.RotationAxes.MouseXAndY)
+        if (axes == RotationAxes.MouseXAndY)
         {
             // Yaw is not clamped, so minimumX and maximumX have no effect.
-            float y = base.transform.localEulerAngles.y + CnInputManager.GetAxis("Horizontal1")* this.sensitivityX;
-            this.rotationY = this.rotationY + CnInputManager.GetAxis("Vertical1") * this.sensitivityY;
-            this.rotationY = Mathf.Clamp(this.rotationY, this.minimumY, this.maximumY);
+            float y = transform.localEulerAngles.y + CnInputManager.GetAxis("Horizontal1")* sensitivityX;
+            rotationY += CnInputManager.GetAxis("Vertical1") * sensitivityY;
+            rotationY = Mathf.Clamp(rotationY, minimumY, maximumY);
             // Negated so pushing up on the stick looks up.
-            base.transform.localEulerAngles = new Vector3(-this.rotationY, y, 0f);
+            transform.localEulerAngles = new Vector3(-rotationY, y, 0f);
         }
-        else if (this.axes == MouseLook.RotationAxes.MouseX)
+        else if (axes == RotationAxes.MouseX)
         {
-            base.transform.Rotate(0f, CnInputManager.GetAxis("Horizontal1") * this.sensitivityX, 0f);
+            transform.Rotate(0f, CnInputManager.GetAxis("Horizontal1") * sensitivityX, 0f);
         }
         else
         {
-            this.rotationY = this.rotationY + CnInputManager.GetAxis("Vertical1") * this.sensitivityY;
-            this.rotationY = Mathf.Clamp(this.rotationY, this.minimumY, this.maximumY);
-            base.transform.localEulerAngles = new Vector3(-this.rotationY, base.transform.localEulerAngles.y, 0f);
+            rotationY += CnInputManager.GetAxis("Vertical1") * sensitivityY;
+            rotationY = Mathf.Clamp(rotationY, minimumY, maximumY);
+            transform.localEulerAngles = new Vector3(-rotationY, transform.localEulerAngles.y, 0f);
         }
     }
 
     //some calibration settings
     private void Start()
     {
-        if (base.GetComponent<Rigidbody>())
+        if (GetComponent<Rigidbody>())
         {
             // Stops physics from tipping the body while the script rotates it.
-            base.GetComponent<Rigidbody>().freezeRotation = true;
+            GetComponent<Rigidbody>().freezeRotation = true;
         }
     }
 
