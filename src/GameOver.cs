@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class GameOver : MonoBehaviour {
 
-
-	public GameOver() {
-		
-	}
 	// Use this for initialization
 	void Start () {
 		

@@ -5,10 +5,6 @@ using UnityEngine;
 /// </summary>
 public class HealthPick : MonoBehaviour {
 
-
-	public HealthPick() {
-		
-	}
 	void Start () {
 		
 	}

@@ -7,9 +7,6 @@ using UnityEngine;
 public class PlayerDetection : MonoBehaviour {
 
     bool once;
-    public PlayerDetection() {
-        
-    }
 	// Use this for initialization
 	void Start () {
 		
