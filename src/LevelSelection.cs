@@ -8,14 +8,14 @@ using UnityEngine.SceneManagement;
 /// </summary>
 public class LevelSelection : MonoBehaviour
 {
-    string st;
+    string sceneName;
     public GameObject loading;
     public AudioClip buttonSound;
     public AudioSource aud;
     int lastunlock;
     public GameObject[] levels;
     public GameObject[] hover;
-    string levelNumber;
+    string levelKey;
 
     void Start()
     {
@@ -83,7 +83,7 @@ public class LevelSelection : MonoBehaviour
         // lvl counts from 1, matching _Constants.level.
         levels[lvl - 1].transform.GetChild(0).gameObject.SetActive(false);
         hover[lvl - 1].SetActive(true);
-        st = "Scene1";
+        sceneName = "Scene1";
         _Constants.level = lvl;
         Debug.Log(_Constants.level);
     }
@@ -95,9 +95,9 @@ public class LevelSelection : MonoBehaviour
 
     public void Play()
     {
-        st = "Scene1";
-        // st was just set, so this always runs.
-        if (st != null)
+        sceneName = "Scene1";
+        // sceneName was just set, so this always runs.
+        if (sceneName != null)
         {
             aud.PlayOneShot(buttonSound);
             loading.SetActive(true);
@@ -125,8 +125,7 @@ public class LevelSelection : MonoBehaviour
         {
             // Level keys count from 0 here, but LockingLevel's key i belongs to button i, so the
             // key numbering must match the buttons.
-            string key = "Level" + levelNumber;
-            PlayerPrefs.SetInt(key, 1);
+            PlayerPrefs.SetInt("Level" + levelNumber, 1);
             LockingLevel();
             // The level unlocks before the video plays, whether or not the user watches it.
             AdsManager.instance.ShowRewardedVideo();
@@ -137,12 +136,12 @@ public class LevelSelection : MonoBehaviour
     {
         for (int i = 0; i < levels.Length; i++)
         {
-            levelNumber = "Level" + i;
+            levelKey = "Level" + i;
             // With a video available, locked levels show the child of child 0, and not child 0
             // itself.
             if (AdsManager.instance.CheckRewardedVideoIsAvailable())
             {
-                if (PlayerPrefs.GetInt(levelNumber) == 0)
+                if (PlayerPrefs.GetInt(levelKey) == 0)
                 {
                     levels[i].transform.GetChild(0).transform.GetChild(0).gameObject.SetActive(true);
                 }
@@ -153,8 +152,8 @@ public class LevelSelection : MonoBehaviour
             }
             else
             {
-                Debug.Log("Level " + levelNumber + "    " + PlayerPrefs.GetInt(levelNumber) + "  player preferances ");
-                if (PlayerPrefs.GetInt(levelNumber) == 0)
+                Debug.Log("Level " + levelKey + "    " + PlayerPrefs.GetInt(levelKey) + "  player preferances ");
+                if (PlayerPrefs.GetInt(levelKey) == 0)
                 {
                     levels[i].transform.GetChild(0).gameObject.SetActive(true);
                 }
