@@ -22,9 +22,7 @@ public class hitDirection : MonoBehaviour {
 
 		direction.enabled = true;
 
-		Vector3 dir = enemy.transform.position;
-
-		Vector3 pos = Camera.main.WorldToScreenPoint(dir) - new Vector3(Screen.width / 2f, Screen.height / 2f, 0f);
+		Vector3 pos = Camera.main.WorldToScreenPoint(enemy.position) - new Vector3(Screen.width / 2f, Screen.height / 2f, 0f);
 		if (pos.z < 0)
 		{
 			// A point behind the camera gets a negative z; flipping the whole vector also mirrors
